@@ -1,0 +1,90 @@
+namespace Squirrels {
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Runtime.ExceptionServices;
+    
+    
+    public sealed partial class SQMDNSService : IDisposable {
+        
+        public unsafe __APDevice* nativeDevice;
+        
+        public unsafe SQMDNSService(__APDevice* device) {
+            this.nativeDevice = Module1.APDeviceRetain(device);
+            GC.KeepAlive(this);
+        }
+        
+        public unsafe SQMDNSService() {
+            this.nativeDevice = Module1.APDeviceCreate();
+            GC.KeepAlive(this);
+        }
+        
+        public unsafe String Identifier {
+            get {
+                _SQString* identifierString = Module1.APDeviceGetIdentifier(this.nativeDevice);
+                if ((identifierString != null)) {
+                    String managedString = new String(Module1.SQStringCString(identifierString));
+                    GC.KeepAlive(this);
+                    return managedString;
+                }
+                GC.KeepAlive(this);
+                return null;
+            }
+        }
+        
+        public unsafe bool isConnected {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                bool isConnected = (Module1.APDeviceIsConnected(this.nativeDevice) == 1);
+                GC.KeepAlive(this);
+                return isConnected;
+            }
+        }
+        
+        public unsafe bool isConnecting {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get {
+                bool isConnecting = (Module1.APDeviceIsConnecting(this.nativeDevice) == 1);
+                GC.KeepAlive(this);
+                return isConnecting;
+            }
+        }
+
+        public sealed override String ToString() {
+            String string_ = this.Name;
+            string_ = String.Concat(string_, (String.Concat(" ", this.IPAddress)));
+            string_ = String.Concat(string_, (String.Concat(" ", ((SQMDNSServiceDeviceType)(this.DeviceType)).ToString())));
+            if ((this.Id != null)) {
+                string_ = String.Concat(string_, (String.Concat(" Id: ", this.Id)));
+            }
+            bool isAudioEnabled_ = this.isAudioEnabled;
+            string_ = String.Concat(string_, (String.Concat(" isAudioEnabled: ", isAudioEnabled_.ToString())));
+            bool isRecentDevice_ = this.isRecentDevice;
+            string_ = String.Concat(string_, (String.Concat(" isRecent: ", isRecentDevice_.ToString())));
+            bool isActive_ = this.isActive;
+            string_ = String.Concat(string_, (String.Concat(" isActive: ", isActive_.ToString())));
+            bool isAudioConnected_ = this.isAudioConnected;
+            string_ = String.Concat(string_, (String.Concat(" isAudioConnected: ", isAudioConnected_.ToString())));
+            bool isMirroringConnected_ = this.isMirroringConnected;
+            string_ = String.Concat(string_, (String.Concat(" isMirroringConnected: ", isMirroringConnected_.ToString())));
+            bool isMediaConnected_ = this.isMediaConnected;
+            string_ = String.Concat(string_, (String.Concat(" isMediaConnected: ", isMediaConnected_.ToString())));
+            int AudioPort_ = this.AudioPort;
+            return String.Concat(string_, (String.Concat(" AudioPort: ", AudioPort_.ToString())));
+        }
+        
+        [HandleProcessCorruptedStateExceptions]
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool _default) {
+            if (_default) {
+                this.DestroyManaged();
+            }
+            else {
+                this.DestroyNative();
+            }
+        }
+        
+        public void Dispose() {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace vc.cppcli.attributes.ag {
+    using System;
+    
+    
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
+    internal class CppInlineNamespaceAttribute : Attribute {
+        
+        public CppInlineNamespaceAttribute(string A_0) {
+        }
+    }
+}
