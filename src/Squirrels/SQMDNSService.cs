@@ -73,8 +73,8 @@ namespace Squirrels {
         }
         
         [HandleProcessCorruptedStateExceptions]
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool _default) {
-            if (_default) {
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 this.DestroyManaged();
             }
             else {
