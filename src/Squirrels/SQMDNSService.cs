@@ -56,20 +56,13 @@ namespace Squirrels {
             if ((this.Id != null)) {
                 string_ = String.Concat(string_, (String.Concat(" Id: ", this.Id)));
             }
-            bool isAudioEnabled_ = this.isAudioEnabled;
-            string_ = String.Concat(string_, (String.Concat(" isAudioEnabled: ", isAudioEnabled_.ToString())));
-            bool isRecentDevice_ = this.isRecentDevice;
-            string_ = String.Concat(string_, (String.Concat(" isRecent: ", isRecentDevice_.ToString())));
-            bool isActive_ = this.isActive;
-            string_ = String.Concat(string_, (String.Concat(" isActive: ", isActive_.ToString())));
-            bool isAudioConnected_ = this.isAudioConnected;
-            string_ = String.Concat(string_, (String.Concat(" isAudioConnected: ", isAudioConnected_.ToString())));
-            bool isMirroringConnected_ = this.isMirroringConnected;
-            string_ = String.Concat(string_, (String.Concat(" isMirroringConnected: ", isMirroringConnected_.ToString())));
-            bool isMediaConnected_ = this.isMediaConnected;
-            string_ = String.Concat(string_, (String.Concat(" isMediaConnected: ", isMediaConnected_.ToString())));
-            int AudioPort_ = this.AudioPort;
-            return String.Concat(string_, (String.Concat(" AudioPort: ", AudioPort_.ToString())));
+            string_ = String.Concat(string_, (String.Concat(" isAudioEnabled: ", this.isAudioEnabled.ToString())));
+            string_ = String.Concat(string_, (String.Concat(" isRecent: ", this.isRecentDevice.ToString())));
+            string_ = String.Concat(string_, (String.Concat(" isActive: ", this.isActive.ToString())));
+            string_ = String.Concat(string_, (String.Concat(" isAudioConnected: ", this.isAudioConnected.ToString())));
+            string_ = String.Concat(string_, (String.Concat(" isMirroringConnected: ", this.isMirroringConnected.ToString())));
+            string_ = String.Concat(string_, (String.Concat(" isMediaConnected: ", this.isMediaConnected.ToString())));
+            return String.Concat(string_, (String.Concat(" AudioPort: ", this.AudioPort.ToString())));
         }
         
         [HandleProcessCorruptedStateExceptions]
