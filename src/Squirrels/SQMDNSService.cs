@@ -50,19 +50,19 @@ namespace Squirrels {
         }
 
         public sealed override String ToString() {
-            String string_ = this.Name;
-            string_ = String.Concat(string_, (String.Concat(" ", this.IPAddress)));
-            string_ = String.Concat(string_, (String.Concat(" ", ((SQMDNSServiceDeviceType)(this.DeviceType)).ToString())));
+            String description = this.Name;
+            description = String.Concat(description, (String.Concat(" ", this.IPAddress)));
+            description = String.Concat(description, (String.Concat(" ", ((SQMDNSServiceDeviceType)(this.DeviceType)).ToString())));
             if ((this.Id != null)) {
-                string_ = String.Concat(string_, (String.Concat(" Id: ", this.Id)));
+                description = String.Concat(description, (String.Concat(" Id: ", this.Id)));
             }
-            string_ = String.Concat(string_, (String.Concat(" isAudioEnabled: ", this.isAudioEnabled.ToString())));
-            string_ = String.Concat(string_, (String.Concat(" isRecent: ", this.isRecentDevice.ToString())));
-            string_ = String.Concat(string_, (String.Concat(" isActive: ", this.isActive.ToString())));
-            string_ = String.Concat(string_, (String.Concat(" isAudioConnected: ", this.isAudioConnected.ToString())));
-            string_ = String.Concat(string_, (String.Concat(" isMirroringConnected: ", this.isMirroringConnected.ToString())));
-            string_ = String.Concat(string_, (String.Concat(" isMediaConnected: ", this.isMediaConnected.ToString())));
-            return String.Concat(string_, (String.Concat(" AudioPort: ", this.AudioPort.ToString())));
+            description = String.Concat(description, (String.Concat(" isAudioEnabled: ", this.isAudioEnabled.ToString())));
+            description = String.Concat(description, (String.Concat(" isRecent: ", this.isRecentDevice.ToString())));
+            description = String.Concat(description, (String.Concat(" isActive: ", this.isActive.ToString())));
+            description = String.Concat(description, (String.Concat(" isAudioConnected: ", this.isAudioConnected.ToString())));
+            description = String.Concat(description, (String.Concat(" isMirroringConnected: ", this.isMirroringConnected.ToString())));
+            description = String.Concat(description, (String.Concat(" isMediaConnected: ", this.isMediaConnected.ToString())));
+            return String.Concat(description, (String.Concat(" AudioPort: ", this.AudioPort.ToString())));
         }
         
         [HandleProcessCorruptedStateExceptions]
