@@ -9,8 +9,8 @@ namespace extensions.core_api.cast_channel {
         private long storage;
         
         [SpecialName]
-        public static unsafe void Destroy(CastMessage* A_0) {
-            Module1.DestroyCastMessage(A_0);
+        public static unsafe void Destroy(CastMessage* message) {
+            Module1.DestroyCastMessage(message);
         }
     }
 }
