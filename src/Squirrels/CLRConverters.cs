@@ -8,12 +8,11 @@ namespace Squirrels {
             if ((instring == null)) {
                 return null;
             }
-            char* buffer;
             uint bufferSize = ((uint)((Module1.SQStringGetLength(instring) * 4UL)));
-            buffer = ((char*)(Module1.malloc(bufferSize)));
+            char* buffer = ((char*)(Module1.malloc(bufferSize)));
             Module1.SQStringToWChar(instring, buffer, ((int)(bufferSize)));
             String ret = new String(buffer);
-            Module1.free(((void*)(buffer)));
+            Module1.free(buffer);
             return ret;
         }
     }
